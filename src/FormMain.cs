@@ -771,8 +771,8 @@ namespace ElectionParser
                     return;
                 }
 
-                MySqlCommand cmdDate = new MySqlCommand("SELECT date FROM elc_event WHERE name = @name", m_dbConn);
-                cmdDate.Parameters.AddWithValue("@name", Globals.electionEvent);
+                MySqlCommand cmdDate = new MySqlCommand("SELECT date FROM elc_event WHERE id = @id", m_dbConn);
+                cmdDate.Parameters.AddWithValue("@id", Globals.electionEvents[Globals.electionEvent]);
                 MySqlDataReader rdrDate = cmdDate.ExecuteReader();
                 if (rdrDate.HasRows)
                 {

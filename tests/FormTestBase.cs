@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -49,13 +50,28 @@ namespace ElectionParser.Tests
             });
         }
 
-        /// <summary>Runs the test on a UI thread of its own, as the program's Main does.</summary>
-        protected static void OnUiThread(Action test)
+        // One UI thread for all the tests, as Mono's WinForms posts to the first thread that used it.
+        static readonly BlockingCollection<Action> s_uiWork = new BlockingCollection<Action>();
+
+        static FormTestBase()
         {
-            Exception failure = null;
             Thread thread = new Thread(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                foreach (Action work in s_uiWork.GetConsumingEnumerable())
+                    work();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        /// <summary>Runs the test on the UI thread, as the program's Main does, then closes its windows.</summary>
+        protected static void OnUiThread(Action test)
+        {
+            Exception failure = null;
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            s_uiWork.Add(() =>
+            {
                 try
                 {
                     test();
@@ -66,10 +82,9 @@ namespace ElectionParser.Tests
                 }
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                     form.Dispose();
+                done.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            done.Wait();
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
         }
@@ -90,6 +105,19 @@ namespace ElectionParser.Tests
                 Application.DoEvents();
                 Thread.Sleep(50);
             }
+        }
+
+        /// <summary>Keeps the window answering for a while.</summary>
+        protected static void Pause(int milliseconds)
+        {
+            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
+            WaitFor(() => DateTime.Now >= until);
+        }
+
+        /// <summary>A timer of the window, whose interval a test shortens so as not to wait minutes for it.</summary>
+        protected static System.Windows.Forms.Timer Timer(FormMain form, string name)
+        {
+            return (System.Windows.Forms.Timer)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         /// <summary>Runs action, which opens a modal dialog, and hands that dialog to handle, which must close it.</summary>
@@ -167,12 +195,13 @@ namespace ElectionParser.Tests
     /// <summary>A results feed on 127.0.0.1 for one client: accepts the login, keeps what it receives, sends what the test gives.</summary>
     public sealed class TestFeed : IDisposable
     {
-        readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
+        readonly TcpListener m_listener;
         readonly StringBuilder m_received = new StringBuilder();
         Socket m_client;
 
-        public TestFeed()
+        public TestFeed(int port = 0)
         {
+            m_listener = new TcpListener(IPAddress.Loopback, port);
             m_listener.Start();
             new Thread(() =>
             {
