@@ -309,6 +309,7 @@ namespace ElectionParser
             // 
             this.toolStripStatusLabelCheckForUpdates.Name = "toolStripStatusLabelCheckForUpdates";
             this.toolStripStatusLabelCheckForUpdates.Size = new System.Drawing.Size(0, 17);
+            this.toolStripStatusLabelCheckForUpdates.Click += new System.EventHandler(this.toolStripStatusLabel1_Click);
             // 
             // toolStripStatusLabel2
             // 

@@ -159,7 +159,19 @@ namespace ElectionParser.Tests
 
         protected static ToolStripItem MenuItem(Form form, string name)
         {
-            return form.MainMenuStrip.Items.Find(name, true).Single();
+            return All(form.MainMenuStrip.Items).Single(item => item.Name == name);
+        }
+
+        static IEnumerable<ToolStripItem> All(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                yield return item;
+                ToolStripMenuItem menu = item as ToolStripMenuItem;
+                if (menu != null)
+                    foreach (ToolStripItem child in All(menu.DropDownItems))
+                        yield return child;
+            }
         }
 
         protected static void Click(Form form, string button)
