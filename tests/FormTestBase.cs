@@ -200,7 +200,9 @@ namespace ElectionParser.Tests
 
         protected static string Log()
         {
-            return File.ReadAllText(Path.Combine(AppDir, "ErrorLog.txt"));
+            // The workers may be appending to it.
+            using (StreamReader reader = new StreamReader(new FileStream(Path.Combine(AppDir, "ErrorLog.txt"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return reader.ReadToEnd();
         }
     }
 
