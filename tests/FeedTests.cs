@@ -11,9 +11,9 @@ namespace ElectionParser.Tests
 {
     public class FeedTests : FormTestBase
     {
-        static FormMain StartReading(TestFeed feed)
+        static FormMain StartReading(TestFeed feed, FormMain form = null)
         {
-            FormMain form = ShowMain();
+            form = form ?? ShowMain();
             Click(form, "btnStartDatafeed");
             WaitFor(() => feed.Received.Contains("[L;0;x]"));
             return form;
@@ -137,8 +137,7 @@ namespace ElectionParser.Tests
                     FormMain form = ShowMain();
                     Find<CheckBox>(form, "checkBoxUpdatePolls").Checked = false;
                     Find<CheckBox>(form, "checkBoxDeclareElected").Checked = false;
-                    Click(form, "btnStartDatafeed");
-                    WaitFor(() => feed.Received.Contains("[L;0;x]"));
+                    StartReading(feed, form);
 
                     feed.Send("[R;1;0;0;103;Hillcrest;30;30;0;0;0;LIB;2100;CON;2400;NDP;1900]\r\n");
                     WaitFor(() => Votes(32) == 2400);

@@ -19,7 +19,7 @@ namespace ElectionParser.Tests
 {
     /// <summary>
     /// Runs FormMain as the program does, against a fresh election_test database loaded from db/schema.sql and
-    /// the sample election. Each test runs on its own UI thread and pumps its messages while it waits.
+    /// the sample election. The tests run on one UI thread and pump its messages while they wait.
     /// </summary>
     public abstract class FormTestBase
     {
@@ -38,11 +38,11 @@ namespace ElectionParser.Tests
             Globals.reports.Clear();
         }
 
-        protected static void WriteSettings(int feedPort = 1, string electionEvent = Event, int databasePort = 3306)
+        protected static void WriteSettings(int feedPort = 1, string electionEvent = Event)
         {
             File.WriteAllLines(Globals.settingsINI, new[]
             {
-                "MySQLServer=localhost", "MySQLPort=" + databasePort, "DatabaseName=election_test", "MySQLUserid=election",
+                "MySQLServer=localhost", "MySQLPort=3306", "DatabaseName=election_test", "MySQLUserid=election",
                 "MySQLPassword=election", "consortiumManualMainIP=localhost", "consortiumManualBackupIP=",
                 "consortiumMergeMainIP=", "consortiumMergeBackupIP=", "consortiumPort=" + feedPort,
                 "consortiumLogin=reader", "consortiumPassword=secret", "consortiumIPIndex=0",
