@@ -31,7 +31,7 @@ namespace ElectionParser.Tests
             using (MySqlConnection conn = new MySqlConnection("server=localhost;user id=election;password=election"))
             {
                 conn.Open();
-                new MySqlScript(conn, "DROP DATABASE IF EXISTS election_test; CREATE DATABASE election_test; USE election_test;\n" +
+                new MySqlScript(conn, "CREATE OR REPLACE DATABASE election_test; USE election_test;\n" +
                     File.ReadAllText(Path.Combine(AppDir, "schema.sql")) + File.ReadAllText(Path.Combine(AppDir, "sample.sql"))).Execute();
             }
             File.WriteAllText(Path.Combine(AppDir, "ErrorLog.txt"), string.Empty);
