@@ -148,6 +148,7 @@ namespace ElectionParser
             catch (Exception ex)
             {
                 ErrorLog.Log("Could not connect to datafeed - " + ex.Message);
+                client.Close();
                 return;
             }
 
@@ -331,20 +332,22 @@ namespace ElectionParser
                 // choices both store that party ID in datafeedID. A duplicate short name throws
                 // from Add, which ends the load and is logged.
                 m_dbCommand.CommandText = string.Format("SELECT C.ID, C.nameShort FROM elc_choice A, elc_candidate B, elc_party C WHERE contestID={0} AND A.candidateID=B.id AND B.partyID=C.ID", m_partyTotalsContestID);
-                MySqlDataReader rdrParties = m_dbCommand.ExecuteReader();
-                if (rdrParties.HasRows)
+                using (MySqlDataReader rdrParties = m_dbCommand.ExecuteReader())
                 {
-                    while (rdrParties.Read())
+                    if (rdrParties.HasRows)
                     {
-                        int choiceID = rdrParties.GetInt32(0);
-                        string partyPrefix = rdrParties.GetString(1);
+                        while (rdrParties.Read())
+                        {
+                            int choiceID = rdrParties.GetInt32(0);
+                            string partyPrefix = rdrParties.GetString(1);
 
-                        partyLookups.Add(partyPrefix, choiceID);
-                        partyLeadings.Add(choiceID, partyPrefix);
-                        parties.Add(choiceID);
+                            partyLookups.Add(partyPrefix, choiceID);
+                            partyLeadings.Add(choiceID, partyPrefix);
+                            parties.Add(choiceID);
+                        }
                     }
+                    rdrParties.Close();
                 }
-                rdrParties.Close();
             }
             catch (Exception ex)
             {
@@ -357,18 +360,20 @@ namespace ElectionParser
                 // Maps feed riding ID to contest ID. A duplicate datafeedID throws and stops the
                 // load, so later ridings are never matched.
                 m_dbCommand.CommandText = string.Format("SELECT ID, datafeedID FROM elc_contest WHERE eventID={0} AND datafeedID IS NOT NULL", Globals.electionEvents[Globals.electionEvent]);
-                MySqlDataReader rdrRidings = m_dbCommand.ExecuteReader();
-                if (rdrRidings.HasRows)
+                using (MySqlDataReader rdrRidings = m_dbCommand.ExecuteReader())
                 {
-                    while (rdrRidings.Read())
+                    if (rdrRidings.HasRows)
                     {
-                        int contestID = rdrRidings.GetInt32(0);
-                        int datafeedID = rdrRidings.GetInt32(1);
+                        while (rdrRidings.Read())
+                        {
+                            int contestID = rdrRidings.GetInt32(0);
+                            int datafeedID = rdrRidings.GetInt32(1);
 
-                        ridings.Add(datafeedID, contestID);
+                            ridings.Add(datafeedID, contestID);
+                        }
                     }
+                    rdrRidings.Close();
                 }
-                rdrRidings.Close();
             }
             catch (Exception ex)
             {
@@ -726,7 +731,8 @@ namespace ElectionParser
 
                         // datafeedID here must be one of the loaded party IDs. If any lookup
                         // throws, the catch below ends the scan, and ridings not yet read keep an
-                        // empty leader.
+                        // empty leader. The reader is closed first so the connection stays usable.
+                        rdrRidingResults.Close();
                         partyTotals[choiceCode1]++;
                         partyLeadings[datafeedID] = partyIDLookups[choiceCode1];
                     }
@@ -771,8 +777,11 @@ namespace ElectionParser
                     return;
                 }
 
+                // An event that was not loaded at start gets id 0, which matches no row.
+                int eventID;
+                Globals.electionEvents.TryGetValue(Globals.electionEvent, out eventID);
                 MySqlCommand cmdDate = new MySqlCommand("SELECT date FROM elc_event WHERE id = @id", m_dbConn);
-                cmdDate.Parameters.AddWithValue("@id", Globals.electionEvents[Globals.electionEvent]);
+                cmdDate.Parameters.AddWithValue("@id", eventID);
                 MySqlDataReader rdrDate = cmdDate.ExecuteReader();
                 if (rdrDate.HasRows)
                 {
@@ -786,6 +795,8 @@ namespace ElectionParser
                         m_dataSourceID, Globals.electionEvents[Globals.electionEvent]);
                     m_dbCommand.ExecuteNonQuery();
                 }
+                else
+                    rdrDate.Close();
 
                 try
                 {

@@ -152,6 +152,29 @@ namespace ElectionParser.Tests
         }
 
         [Fact]
+        public void AMissingEventRowOrALeaderOfNoLoadedPartyLeavesTheConnectionUsable()
+        {
+            // Lakeshore (102) is led by a choice whose party has no choice in the totals contest.
+            Sql("INSERT INTO elc_choice (ID, contestID, candidateID, datafeedID, votes) VALUES (26, 3, 26, 5, 900)");
+            using (TestFeed feed = new TestFeed())
+            {
+                WriteSettings(feed.Port);
+                OnUiThread(() =>
+                {
+                    FormMain form = ShowMain();
+                    // The event's row is gone after the window listed it.
+                    Sql("DELETE FROM elc_event");
+                    StartReading(feed, form);
+
+                    feed.Send("[R;1;0;0;103;Hillcrest;30;30;0;0;0;LIB;2100;CON;2400;NDP;1900]\r\n");
+                    WaitFor(() => Votes(32) == 2400);
+
+                    StopReading(form, feed);
+                });
+            }
+        }
+
+        [Fact]
         public void TheReaderStartsAgainWhenItCouldNotConnect()
         {
             TcpListener unused = new TcpListener(IPAddress.Loopback, 0);

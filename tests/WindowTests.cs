@@ -56,6 +56,14 @@ namespace ElectionParser.Tests
                 FormMain form = ShowMain();
                 Assert.Equal("Please choose an election event first", MessageOf(() => Click(form, "btnStartDatafeed")));
 
+                // An event that the database did not list at start starts a reader that finds nothing.
+                Globals.electionEvent = "Global:Unknown";
+                Click(form, "btnStartDatafeed");
+                Assert.Equal("Stop Reading Datafeed", Find<Button>(form, "btnStartDatafeed").Text);
+                Click(form, "btnStartDatafeed");
+                WaitFor(() => Find<Button>(form, "btnStartDatafeed").Enabled);
+                Globals.electionEvent = string.Empty;
+
                 // Cancel changes nothing.
                 string saved = File.ReadAllText(Globals.settingsINI);
                 WithDialog(() => MenuItem(form, "preferencesToolStripMenuItem").PerformClick(), prefs =>
