@@ -309,7 +309,7 @@ namespace ElectionParser
             // 
             this.toolStripStatusLabelCheckForUpdates.Name = "toolStripStatusLabelCheckForUpdates";
             this.toolStripStatusLabelCheckForUpdates.Size = new System.Drawing.Size(0, 17);
-            this.toolStripStatusLabelCheckForUpdates.Click += new System.EventHandler(this.toolStripStatusLabel1_Click);
+            this.toolStripStatusLabelCheckForUpdates.Click += new System.EventHandler(this.toolStripStatusLabelCheckForUpdates_Click);
             // 
             // toolStripStatusLabel2
             // 

@@ -1008,7 +1008,7 @@ namespace ElectionParser
             MessageBox.Show(toolStripStatusLabelCheckForUpdates.Text);
         }
 
-        private void toolStripStatusLabel1_Click(object sender, EventArgs e)
+        private void toolStripStatusLabelCheckForUpdates_Click(object sender, EventArgs e)
         {
             if (toolStripStatusLabelCheckForUpdates.IsLink)
                 System.Diagnostics.Process.Start(CheckForUpdates.GetInstallerURL(Application.ProductName));
