@@ -58,7 +58,7 @@ namespace ElectionParser
             this.timerHeartbeat = new System.Windows.Forms.Timer(this.components);
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusLabelCheckForUpdates = new System.Windows.Forms.ToolStripStatusLabel();
-            this.toolStripStatusLabel2 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLabelReportQueue = new System.Windows.Forms.ToolStripStatusLabel();
             this.timerStatus = new System.Windows.Forms.Timer(this.components);
             this.timerStartSocket = new System.Windows.Forms.Timer(this.components);
             this.bgWorkerLoading = new System.ComponentModel.BackgroundWorker();
@@ -297,7 +297,7 @@ namespace ElectionParser
             this.statusStrip.BackColor = System.Drawing.Color.Gainsboro;
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripStatusLabelCheckForUpdates,
-            this.toolStripStatusLabel2});
+            this.toolStripStatusLabelReportQueue});
             this.statusStrip.Location = new System.Drawing.Point(0, 136);
             this.statusStrip.Name = "statusStrip";
             this.statusStrip.Size = new System.Drawing.Size(693, 22);
@@ -311,10 +311,10 @@ namespace ElectionParser
             this.toolStripStatusLabelCheckForUpdates.Size = new System.Drawing.Size(0, 17);
             this.toolStripStatusLabelCheckForUpdates.Click += new System.EventHandler(this.toolStripStatusLabelCheckForUpdates_Click);
             // 
-            // toolStripStatusLabel2
+            // toolStripStatusLabelReportQueue
             // 
-            this.toolStripStatusLabel2.Name = "toolStripStatusLabel2";
-            this.toolStripStatusLabel2.Size = new System.Drawing.Size(0, 17);
+            this.toolStripStatusLabelReportQueue.Name = "toolStripStatusLabelReportQueue";
+            this.toolStripStatusLabelReportQueue.Size = new System.Drawing.Size(0, 17);
             // 
             // timerStatus
             // 
@@ -398,6 +398,6 @@ namespace ElectionParser
         private System.Windows.Forms.Timer timerStartSocket;
         private System.Windows.Forms.ToolStripMenuItem checkForUpdatesToolStripMenuItem;
         private System.ComponentModel.BackgroundWorker bgWorkerLoading;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel2;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelReportQueue;
     }
 }

@@ -963,7 +963,7 @@ namespace ElectionParser
 
         private void timerStatus_Tick(object sender, EventArgs e)
         {
-            toolStripStatusLabel2.Text = m_running ? string.Format("Report Queue: {0}, Last Report: {1} (Updated every 10 seconds)",
+            toolStripStatusLabelReportQueue.Text = m_running ? string.Format("Report Queue: {0}, Last Report: {1} (Updated every 10 seconds)",
                 Globals.reports.Count, Globals.lastReportRead.ToLongTimeString()) : string.Empty;
         }
 

@@ -66,7 +66,7 @@ namespace ElectionParser.Tests
                     Assert.Equal(new object[] { 8, 35 }, Polls(3));
                     Assert.Equal(Sql("SELECT id FROM sources").Single()[0], Sql("SELECT sourceID FROM elc_event WHERE id = 1").Single()[0]);
 
-                    ToolStripItem queue = Find<StatusStrip>(form, "statusStrip").Items["toolStripStatusLabel2"];
+                    ToolStripItem queue = Find<StatusStrip>(form, "statusStrip").Items["toolStripStatusLabelReportQueue"];
                     WaitFor(() => queue.Text.StartsWith("Report Queue: 0, Last Report: "));
 
                     StopReading(form, feed);
