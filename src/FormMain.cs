@@ -283,7 +283,7 @@ namespace ElectionParser
         private void bgWorkerReadFeed_DoWork(object sender, DoWorkEventArgs e)
         {
             Dictionary<string, int> partyLookups = new Dictionary<string, int>();
-            Dictionary<int, string> partyLeadings = new Dictionary<int, string>();
+            Dictionary<int, string> partyIDLookups = new Dictionary<int, string>();
             Dictionary<int, int> ridings = new Dictionary<int, int>();
             Dictionary<int, Dictionary<int, int>> candidates = new Dictionary<int, Dictionary<int, int>>();
             List<int> parties = new List<int>();
@@ -338,12 +338,12 @@ namespace ElectionParser
                     {
                         while (rdrParties.Read())
                         {
-                            int choiceID = rdrParties.GetInt32(0);
+                            int partyID = rdrParties.GetInt32(0);
                             string partyPrefix = rdrParties.GetString(1);
 
-                            partyLookups.Add(partyPrefix, choiceID);
-                            partyLeadings.Add(choiceID, partyPrefix);
-                            parties.Add(choiceID);
+                            partyLookups.Add(partyPrefix, partyID);
+                            partyIDLookups.Add(partyID, partyPrefix);
+                            parties.Add(partyID);
                         }
                     }
                     rdrParties.Close();
@@ -435,7 +435,7 @@ namespace ElectionParser
             }
 
             // initialize current party leading for each riding
-            Dictionary<int, string> initPartyLeadings = GetCurrentState(partyLeadings, ridings, parties);
+            Dictionary<int, string> initPartyLeadings = GetCurrentState(partyIDLookups, ridings, parties);
 
             while (!bgWorkerReadFeed.CancellationPending)
             {
