@@ -629,10 +629,10 @@ namespace ElectionParser
                 partyTotals.Add(partyID, 0);
             }
 
-            foreach (int contestID in partyLeadings.Keys)
+            foreach (int datafeedID in partyLeadings.Keys)
             {
-                if (partyLeadings[contestID].Length > 0)
-                    partyTotals[partyLookups[partyLeadings[contestID]]]++;
+                if (partyLeadings[datafeedID].Length > 0)
+                    partyTotals[partyLookups[partyLeadings[datafeedID]]]++;
             }
 
 
